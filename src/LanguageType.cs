@@ -1,0 +1,8 @@
+namespace DiscordGuard
+{
+    public enum LanguageType
+    {
+        user,
+        server
+    }
+}

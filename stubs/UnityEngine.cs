@@ -1,0 +1,15 @@
+// Plain stand-in for the Unity engine: Debug.Log writes to standard output, MonoBehaviour is empty.
+namespace UnityEngine
+{
+    public static class Debug
+    {
+        public static void Log(object message)
+        {
+            System.Console.WriteLine(message);
+        }
+    }
+
+    public class MonoBehaviour
+    {
+    }
+}
