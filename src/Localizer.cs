@@ -25,9 +25,8 @@ namespace DiscordGuard
 
         private void LoadUser()
         {
-            Localization instance = Localization.instance;
-            language = instance.GetSelectedLanguage();
-            Debug.Log((object)("User" + language));
+            language = Localization.instance.GetSelectedLanguage();
+            Debug.Log("User" + language);
             var assembly = Assembly.GetExecutingAssembly();
             var resourceName = "DiscordGuard.english.json";
             // Any language other than these three keeps the English resource chosen above.
@@ -53,14 +52,14 @@ namespace DiscordGuard
             // Parses into the user table. The shared json field is overwritten again by
             // LoadServer, so it holds only the last resource read.
             translationUser = JSON.ToObject<LocalizationData>(json);
-            Debug.Log((object)resourceName);
+            Debug.Log(resourceName);
         }
 
         private void LoadServer()
         {
             var assembly = Assembly.GetExecutingAssembly();
             var resourceName = "DiscordGuard.english.json";
-            Debug.Log((object)("Server" + Plugin.languageServer));
+            Debug.Log("Server" + Plugin.languageServer);
             // Plugin.languageServer is read here at load time; changing it later has no effect
             // until Load runs again.
             switch (Plugin.languageServer)
@@ -81,7 +80,7 @@ namespace DiscordGuard
                 json = streamReader.ReadToEnd();
             }
             translationServer = JSON.ToObject<LocalizationData>(json);
-            Debug.Log((object)resourceName);
+            Debug.Log(resourceName);
         }
 
         public string LocalizeUser(string key)
