@@ -70,21 +70,21 @@ public class DiscordLocalizer
     }
 
     public string LocalizeUser(string key) {
-        string _;
+        string result;
 
         // TryGetValue leaves the out value null when the key is absent, so callers get null rather
         // than the key back for untranslated text.
-        translationUser.translations.TryGetValue(key, out _);
+        translationUser.translations.TryGetValue(key, out result);
 
-        return _;
+        return result;
     }
 
     public string LocalizeServer(string key) {
-        string _;
+        string result;
 
-        translationServer.translations.TryGetValue(key, out _);
+        translationServer.translations.TryGetValue(key, out result);
 
-        return _;
+        return result;
     }
 
     /// <summary>
